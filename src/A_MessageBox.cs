@@ -7,6 +7,7 @@ using UnityEngine;
 public class A_MessageBox : MonoBehaviour {
 	private bool bIsVisible = false;
 	private bool bIsDisplayedYet = false;
+	public Texture2D tBox;
 
 	// Use this for initialization
 	void Start () {
@@ -45,6 +46,11 @@ public class A_MessageBox : MonoBehaviour {
 		if (!bIsVisible)
 			return;
 
+		// The texture is centred, with an invisible button over it that closes the box.
+		Rect rect = new Rect((Screen.width - tBox.width) / 2f, (Screen.height - tBox.height) / 2f, tBox.width, tBox.height);
+		GUI.DrawTexture(rect, tBox);
+		if (GUI.Button(rect, ""))
+			Close();
 	}
 
 
