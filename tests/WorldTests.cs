@@ -93,7 +93,8 @@ public class WorldTests : SceneTest {
 	public void PowerupGoesWhenThePlayerComesNear() {
 		Run(Play, PadLeft + " 60");
 		Assert.NotNull(GameObject.Find("Powerup"));
-		Run(PadLeft + " 30");
+		Run(PadLeft + " 15");
+		Assert.InRange(Player.transform.position.x, -2.6f, -2.4f);
 		Assert.Null(GameObject.Find("Powerup"));
 	}
 
