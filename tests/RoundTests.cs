@@ -61,21 +61,15 @@ public class RoundTests : SceneTest {
 		Assert.Equal("ABc", Gm.sPlayerName);
 	}
 
-	[Fact]
-	public void PhoneKeyboardPostsAndKeepsTheNameForNextTime() {
+	[Theory]
+	[InlineData("Return", "Ann")]
+	[InlineData("Escape", "")]
+	public void PhoneKeyboardPostsAndKeepsTheNameOnlyWhenDone(string sKey, string sKeptName) {
 		Reload(bPhone: true);
-		Run(Play, ShootGood, "wait 20", "type Ann", "key Return", "wait 40");
+		Run(Play, ShootGood, "wait 20", "type Ann", "key " + sKey, "wait 40");
 		Assert.Equal("Ann  -10", Gm.highscoreManager.sHighScores);
 		Reload(bPhone: true);
-		Assert.Equal("Ann", Gm.sPlayerName);
-	}
-
-	[Fact]
-	public void CancelledPhoneKeyboardPostsButKeepsNoName() {
-		Reload(bPhone: true);
-		Run(Play, ShootGood, "wait 20", "type Ann", "key Escape", "wait 40");
-		Assert.Equal("Ann  -10", Gm.highscoreManager.sHighScores);
-		Assert.Equal("", PlayerPrefs.GetString("PlayerName", ""));
+		Assert.Equal(sKeptName, Gm.sPlayerName);
 	}
 
 	[Fact]

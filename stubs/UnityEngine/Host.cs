@@ -76,10 +76,6 @@ namespace UnityEngine {
 		internal static void Destroy(Object obj, float t) { destroys.Add((obj, Time.time + t)); }
 
 		private static void Remove(Object obj) {
-			if (obj is Component c) {
-				c.gameObject.components.Remove(c);
-				return;
-			}
 			GameObject go = (GameObject)obj;
 			if (go.transform.parent != null) go.transform.parent = null;
 			foreach (GameObject g in Tree(go)) {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public enum KeyCode {
-		None = 0, Backspace = 8, Return = 13, Escape = 27,
+		Backspace = 8, Return = 13, Escape = 27,
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
 		CapsLock = 301, RightShift = 303, LeftShift = 304
 	}
