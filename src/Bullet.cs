@@ -35,8 +35,7 @@ public class Bullet : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision collision) {
-        // Every contact is checked, so one collision with several contacts can report the same NPC
-        // more than once.
+        // One collision can hold several contacts with the same NPC; the first one that hits counts.
         foreach (ContactPoint contact in collision.contacts) {
 			// Kill bad guys
 			if (contact.otherCollider.transform.name == NPC.sColliderNameEvil) {
@@ -49,6 +48,7 @@ public class Bullet : MonoBehaviour {
 				// Now, make it inactive since it has hit (and destroyed?)
 				// a solid object
 				SetAsInactive();
+				break;
 
 			}
 			// Kill good guys
@@ -61,6 +61,7 @@ public class Bullet : MonoBehaviour {
 				// Now, make it inactive since it has hit (and destroyed?)
 				// a solid object
 				SetAsInactive();
+				break;
 			}
         }
 	}

@@ -102,7 +102,7 @@ public class GUIManager : MonoBehaviour {
 	}
 
 	private float AspectRatio(){
-		return Screen.width / Screen.height;
+		return (float)Screen.width / Screen.height;
 	}
 
 	private float BeautifulBackgroundXStart(){
@@ -220,10 +220,10 @@ public class GUIManager : MonoBehaviour {
 				char c;
 				c = System.Convert.ToChar(i);
 
-				// Enter posts the score and closes entry. The loop does not stop here, so the code
-				// below still runs for this key.
+				// Enter posts the score and closes entry.
 				if(i==13)/*this means enter*/{
 					CloseKeyboardAndPostScore();
+					break;
 				}
 
 				//backspace
@@ -231,6 +231,11 @@ public class GUIManager : MonoBehaviour {
 					if(sPlayerName.Length >= 1){
 						sPlayerName = sPlayerName.Remove(sPlayerName.Length -1);
 					}
+					break;
+				}
+
+				// Other control keys, such as Escape and Tab, type nothing.
+				if(char.IsControl(c)){
 					break;
 				}
 
@@ -391,7 +396,7 @@ public class GUIManager : MonoBehaviour {
 
 		if(showMainMenu){
 			// The background is 1920 design pixels wide at height scale, centred horizontally by
-			// BeautifulBackgroundXStart.
+			// BeautifulBackgroundXStart on screens of aspect 1.6 or less, else from the left edge.
 			GUI.DrawTexture(new Rect(BeautifulBackgroundXStart(), 0, X(1920f, true), Screen.height), mainBackground);
 			GUI.DrawTexture(new Rect(X(200f, true), 0.75f * y_offset, X(mainLogo.width, true), Y(mainLogo.height)), mainLogo);
 

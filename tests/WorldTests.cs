@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,12 @@ public class WorldTests : SceneTest {
 		TextMesh text = Find<TextMesh>("FlyingScoreText(Clone)");
 		Assert.Equal("+ 10", text.text);
 		Assert.Equal(1, text.color.g);
+		// A collision with two contacts on the same NPC is one death.
+		Run("click 400 540");
+		Collision hit = new Collision(GameObject.Find("EvilCollider").GetComponent<Collider>());
+		hit.contacts = new[] { hit.contacts[0], hit.contacts[0] };
+		typeof(Bullet).GetMethod("OnCollisionEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Bullet>("Bullet(Clone)"), new object[] { hit });
+		Assert.Equal(20, Gm.score);
 	}
 
 	[Fact]
