@@ -5,8 +5,6 @@ public class Powerup: MonoBehaviour
 	public Player player;
 	public GameManager gm;
 
-    public Powerup() {
-    }
     private void Start() {
     }
 

@@ -8,8 +8,6 @@ public class SpiritShower: MonoBehaviour
 	private float fTimeSinceCreation;
 	public bool bIsGood = false;
 
-    public SpiritShower() {
-    }
     private void Start() {
         animator2 = transform.GetComponent<Animator>();
     }

@@ -5,8 +5,6 @@ public class Wall :MonoBehaviour
 	public int banId = -1;
 	
 	
-    public Wall() {
-    }
     private void Start() 
 	{
 		
