@@ -41,7 +41,7 @@ public class Bullet : MonoBehaviour {
 			if (contact.otherCollider.transform.name == NPC.sColliderNameEvil) {
 				Transform coll = contact.otherCollider.transform;
 				// The named collider must be a direct child of the object carrying NPC.
-				NPC n = (NPC) coll.parent.GetComponent<NPC>();
+				NPC n = coll.parent.GetComponent<NPC>();
 				gm.ReportBadGuyDeath(n);
 				n.Die();
 
@@ -54,7 +54,7 @@ public class Bullet : MonoBehaviour {
 			// Kill good guys
 			if (contact.otherCollider.transform.name == NPC.sColliderNameGood) {
 				Transform coll = contact.otherCollider.transform;
-				NPC n = (NPC) coll.parent.GetComponent<NPC>();
+				NPC n = coll.parent.GetComponent<NPC>();
 				gm.ReportGoodGuyDeath(n);
 				n.DiePeacefully();
 
@@ -71,8 +71,6 @@ public class Bullet : MonoBehaviour {
 			return;
 
         foreach(ContactPoint contact in collisionInfo.contacts) {
-			Transform coll = contact.otherCollider.transform;
-
         }
 	}
 
