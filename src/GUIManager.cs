@@ -217,17 +217,16 @@ public class GUIManager : MonoBehaviour {
 		// typed character. The break after a match means at most one key is taken per frame.
 		for(int i=0;i<256;i++){
 			if(Input.GetKeyDown((KeyCode)i)){
-				char c;
-				c = System.Convert.ToChar(i);
+				char c = System.Convert.ToChar(i);
 
 				// Enter posts the score and closes entry.
-				if(i==13)/*this means enter*/{
+				if(i == (int)KeyCode.Return){
 					CloseKeyboardAndPostScore();
 					break;
 				}
 
 				//backspace
-				if(i == 8){
+				if(i == (int)KeyCode.Backspace){
 					if(sPlayerName.Length >= 1){
 						sPlayerName = sPlayerName.Remove(sPlayerName.Length -1);
 					}
