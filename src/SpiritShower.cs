@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class SpiritShower: MonoBehaviour
 {
-	public Animator animator2;
+	public Animator animator;
 	public  new Light light;
 	
 	private float fTimeSinceCreation;
 	public bool bIsGood = false;
 
     private void Start() {
-        animator2 = transform.GetComponent<Animator>();
+        animator = transform.GetComponent<Animator>();
     }
 	
 	private void Update()
