@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-4: the main menu, the tutorial, credits and support.</summary>
+/// <summary>The main menu, the tutorial, credits and support.</summary>
 public class MenuTests : SceneTest {
 
 	[Fact]

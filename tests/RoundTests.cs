@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5-10: play, pause, name entry, hi-scores, the cursor and sound.</summary>
+/// <summary>Play, pause, name entry, hi-scores, the cursor and sound.</summary>
 public class RoundTests : SceneTest {
 
 	[Fact]

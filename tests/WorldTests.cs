@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11-20: the pads, walls, shooting, hits, flying text, powerup, true face, spirits and message boxes.</summary>
+/// <summary>The pads, walls, shooting, hits, flying text, powerup, true face, spirits and message boxes.</summary>
 public class WorldTests : SceneTest {
 	private static MW_JoystickPad Pad { get { return Find<MW_JoystickPad>("JoystickPad"); } }
 	private static A_MessageBoxManager Boxes { get { return Find<A_MessageBoxManager>("GameManager"); } }
